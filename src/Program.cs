@@ -1,0 +1,14 @@
+using RSS_Reader.Properties;
+namespace RSS_Reader
+{
+  internal static class Program
+  {
+    [global::System.STAThread()]
+    static private void Main()
+    {
+      // Enabled before the first form is created so controls draw with themed styles.
+      global::System.Windows.Forms.Application.EnableVisualStyles();
+      global::System.Windows.Forms.Application.Run(new frmMain());
+    }
+  }
+}

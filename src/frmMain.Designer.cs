@@ -1,0 +1,173 @@
+using RSS_Reader;
+namespace RSS_Reader
+{
+  public partial class frmMain : global::System.Windows.Forms.Form
+  {
+    //Form overrides dispose to clean up the component list.
+    [global::System.Diagnostics.DebuggerNonUserCode()]
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && components != null) {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+    //NOTE: The following procedure is required by the Windows Form Designer
+    //It can be modified using the Windows Form Designer.  
+    //Do not modify it using the code editor.
+    [global::System.Diagnostics.DebuggerStepThrough()]
+    private void InitializeComponent()
+    {
+      global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(frmMain));
+      this.txtUrl = new global::System.Windows.Forms.TextBox();
+      this.label1 = new global::System.Windows.Forms.Label();
+      this.btnRead = new global::System.Windows.Forms.Button();
+      this.lstNews = new global::System.Windows.Forms.ListView();
+      this.colTitle = new global::System.Windows.Forms.ColumnHeader();
+      this.colLink = new global::System.Windows.Forms.ColumnHeader();
+      this.txtContent = new global::System.Windows.Forms.RichTextBox();
+      this.pnlInput = new global::System.Windows.Forms.Panel();
+      this.button2 = new global::System.Windows.Forms.Button();
+      this.button1 = new global::System.Windows.Forms.Button();
+      this.skinEngine1 = new global::Sunisoft.IrisSkin.SkinEngine(this);
+      this.pnlInput.SuspendLayout();
+      this.SuspendLayout();
+      //
+      //txtUrl
+      //
+      this.txtUrl.Location = new global::System.Drawing.Point(73, 12);
+      this.txtUrl.Name = "txtUrl";
+      this.txtUrl.Size = new global::System.Drawing.Size(422, 20);
+      this.txtUrl.TabIndex = 0;
+      //
+      //label1
+      //
+      this.label1.AutoSize = true;
+      this.label1.Location = new global::System.Drawing.Point(5, 14);
+      this.label1.Name = "label1";
+      this.label1.Size = new global::System.Drawing.Size(62, 13);
+      this.label1.TabIndex = 1;
+      this.label1.Text = "Search For:";
+      //
+      //btnRead
+      //
+      this.btnRead.Image = (global::System.Drawing.Image)resources.GetObject("btnRead.Image");
+      this.btnRead.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+      this.btnRead.Location = new global::System.Drawing.Point(501, 8);
+      this.btnRead.Name = "btnRead";
+      this.btnRead.Size = new global::System.Drawing.Size(77, 30);
+      this.btnRead.TabIndex = 2;
+      this.btnRead.Text = "Search";
+      this.btnRead.Click += new global::System.EventHandler(this.btnRead_Click);
+      //
+      //lstNews
+      //
+      this.lstNews.Columns.AddRange(new global::System.Windows.Forms.ColumnHeader[] {
+        this.colTitle,
+        this.colLink
+      });
+      this.lstNews.Dock = global::System.Windows.Forms.DockStyle.Top;
+      this.lstNews.FullRowSelect = true;
+      this.lstNews.Location = new global::System.Drawing.Point(0, 74);
+      this.lstNews.MultiSelect = false;
+      this.lstNews.Name = "lstNews";
+      this.lstNews.Scrollable = false;
+      this.lstNews.ShowItemToolTips = true;
+      this.lstNews.Size = new global::System.Drawing.Size(590, 209);
+      this.lstNews.TabIndex = 3;
+      this.lstNews.UseCompatibleStateImageBehavior = false;
+      this.lstNews.View = global::System.Windows.Forms.View.Details;
+      this.lstNews.DoubleClick += new global::System.EventHandler(this.lstNews_DoubleClick);
+      this.lstNews.SelectedIndexChanged += new global::System.EventHandler(this.lstNews_SelectedIndexChanged);
+      //
+      //colTitle
+      //
+      this.colTitle.Text = "Title";
+      this.colTitle.Width = 800;
+      //
+      //colLink
+      //
+      this.colLink.Text = "Link";
+      this.colLink.Width = 378;
+      //
+      //txtContent
+      //
+      this.txtContent.Dock = global::System.Windows.Forms.DockStyle.Fill;
+      this.txtContent.Location = new global::System.Drawing.Point(0, 283);
+      this.txtContent.Name = "txtContent";
+      this.txtContent.Size = new global::System.Drawing.Size(590, 196);
+      this.txtContent.TabIndex = 4;
+      this.txtContent.Text = "";
+      //
+      //pnlInput
+      //
+      this.pnlInput.Controls.Add(this.button2);
+      this.pnlInput.Controls.Add(this.button1);
+      this.pnlInput.Controls.Add(this.txtUrl);
+      this.pnlInput.Controls.Add(this.label1);
+      this.pnlInput.Controls.Add(this.btnRead);
+      this.pnlInput.Dock = global::System.Windows.Forms.DockStyle.Top;
+      this.pnlInput.Location = new global::System.Drawing.Point(0, 0);
+      this.pnlInput.Name = "pnlInput";
+      this.pnlInput.Size = new global::System.Drawing.Size(590, 74);
+      this.pnlInput.TabIndex = 5;
+      //
+      //button2
+      //
+      this.button2.Image = (global::System.Drawing.Image)resources.GetObject("button2.Image");
+      this.button2.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+      this.button2.Location = new global::System.Drawing.Point(73, 45);
+      this.button2.Name = "button2";
+      this.button2.Size = new global::System.Drawing.Size(54, 23);
+      this.button2.TabIndex = 4;
+      this.button2.Text = "Prev";
+      this.button2.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+      this.button2.Click += new global::System.EventHandler(this.button2_Click);
+      //
+      //button1
+      //
+      this.button1.Image = (global::System.Drawing.Image)resources.GetObject("button1.Image");
+      this.button1.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+      this.button1.Location = new global::System.Drawing.Point(142, 45);
+      this.button1.Name = "button1";
+      this.button1.Size = new global::System.Drawing.Size(53, 23);
+      this.button1.TabIndex = 3;
+      this.button1.Text = "Next";
+      this.button1.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+      this.button1.Click += new global::System.EventHandler(this.button1_Click);
+      //
+      //skinEngine1
+      //
+      this.skinEngine1.SerialNumber = "YOUR_IRISSKIN_SERIAL_NUMBER";
+      this.skinEngine1.SkinFile = null;
+      this.skinEngine1.SkinStreamMain = (global::System.IO.Stream)resources.GetObject("skinEngine1.SkinStreamMain");
+      //
+      //frmMain
+      //
+      this.AutoScaleDimensions = new global::System.Drawing.SizeF(6.0f, 13.0f);
+      this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
+      this.ClientSize = new global::System.Drawing.Size(590, 479);
+      this.Controls.Add(this.txtContent);
+      this.Controls.Add(this.lstNews);
+      this.Controls.Add(this.pnlInput);
+      this.Icon = (global::System.Drawing.Icon)resources.GetObject("$this.Icon");
+      this.Name = "frmMain";
+      this.Text = "Forums Watcher - Search Engine";
+      this.pnlInput.ResumeLayout(false);
+      this.pnlInput.PerformLayout();
+      this.ResumeLayout(false);
+    }
+    private global::System.ComponentModel.IContainer components;
+    private global::System.Windows.Forms.TextBox txtUrl;
+    private global::System.Windows.Forms.Label label1;
+    private global::System.Windows.Forms.Button btnRead;
+    private global::System.Windows.Forms.ListView lstNews;
+    private global::System.Windows.Forms.RichTextBox txtContent;
+    private global::System.Windows.Forms.Panel pnlInput;
+    private global::System.Windows.Forms.ColumnHeader colTitle;
+    private global::System.Windows.Forms.ColumnHeader colLink;
+    private global::System.Windows.Forms.Button button2;
+    private global::System.Windows.Forms.Button button1;
+    private global::Sunisoft.IrisSkin.SkinEngine skinEngine1;
+  }
+}

@@ -124,6 +124,8 @@ namespace RSS_Reader
           sb.Append(tempString);
         }
       } while (count > 0);
+      // Under Mono, a response left open holds its connection, and later requests wait for it.
+      response.Close();
 
       string strResult = sb.ToString();
       string strRight;

@@ -60,6 +60,8 @@ namespace RSS_Reader.Tests
     {
       Assert.True(form.Visible);
       Assert.Equal("Forums Watcher - Search Engine", form.Text);
+      Assert.Equal("Search For:", Find<Label>("label1").Text);
+      Assert.True(Find<TextBox>("txtUrl").Visible);
       Assert.Equal("Search", Find<Button>("btnRead").Text);
       Assert.Equal("Prev", Find<Button>("button2").Text);
       Assert.Equal("Next", Find<Button>("button1").Text);

@@ -103,16 +103,17 @@ namespace RSS_Reader.Tests
     private string OpenDiscussion(string title, string expectedUrl)
     {
       string browser = Path.Combine(Environment.CurrentDirectory, expectedUrl.Replace("http://", "http:/"));
+      string log = browser + ".log";
       Directory.CreateDirectory(Path.GetDirectoryName(browser));
-      File.Delete(browser + ".log");
+      File.Delete(log);
       File.WriteAllText(browser, "#!/bin/sh\necho launched >> \"$0.log\"\n");
       Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
       Search("printer driver");
       Select(title);
       typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<ListView>("lstNews"), new object[] { EventArgs.Empty });
-      for (int i = 0; i < 20 && !File.Exists(browser + ".log"); i++)
+      for (int i = 0; i < 20 && !File.Exists(log); i++)
         Thread.Sleep(100);
-      return File.Exists(browser + ".log") ? File.ReadAllText(browser + ".log") : "";
+      return File.Exists(log) ? File.ReadAllText(log) : "";
     }
 
     [Fact]

@@ -71,7 +71,7 @@ namespace RSS_Reader
       this.lstNews.Location = new global::System.Drawing.Point(0, 74);
       this.lstNews.MultiSelect = false;
       this.lstNews.Name = "lstNews";
-      this.lstNews.Scrollable = false;
+      this.lstNews.Scrollable = true;
       this.lstNews.ShowItemToolTips = true;
       this.lstNews.Size = new global::System.Drawing.Size(590, 209);
       this.lstNews.TabIndex = 3;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -44,7 +45,16 @@ namespace RSS_Reader
       // With no resolver, DTDs and external entities named in the feed are not fetched.
       rssReader.XmlResolver = null;
       rssDoc = new XmlDocument();
-      rssDoc.Load(rssReader);
+      try {
+        rssDoc.Load(rssReader);
+      } catch (Exception ex) when (ex is WebException || ex is XmlException) {
+        // No network, or a reply that isn't XML: the list stays empty and the failure is shown.
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      } finally {
+        rssReader.Close();
+      }
       // If several matching elements exist, the last one found wins.
       for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
@@ -101,7 +111,13 @@ namespace RSS_Reader
       HttpWebRequest request = (HttpWebRequest)WebRequest.Create(lstNews.SelectedItems[0].SubItems[1].Text);
 
       // execute the request
-      HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+      HttpWebResponse response;
+      try {
+        response = (HttpWebResponse)request.GetResponse();
+      } catch (WebException ex) {
+        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      }
 
       // we will read data via the response stream
       Stream resStream = response.GetResponseStream();
@@ -144,7 +160,11 @@ namespace RSS_Reader
           if (arrStrRight.Length > 1) {
             // Nothing opens when the URL points back to the search site itself.
             if (!(arrStrRight[0].Contains("omgili"))) {
-              Process.Start("http://www.forumsite.example/open_forum.asp?link=" + System.Web.HttpUtility.UrlEncode(arrStrRight[0]) + "&subject=" + System.Web.HttpUtility.UrlEncode(lstNews.SelectedItems[0].SubItems[0].Text));
+              try {
+                Process.Start("http://www.forumsite.example/open_forum.asp?link=" + System.Web.HttpUtility.UrlEncode(arrStrRight[0]) + "&subject=" + System.Web.HttpUtility.UrlEncode(lstNews.SelectedItems[0].SubItems[0].Text));
+              } catch (Win32Exception ex) {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              }
             }
           }
         }
@@ -159,7 +179,11 @@ namespace RSS_Reader
           if (arrStrRight.Length > 1) {
             // Opens in the default browser through the forum-viewer page, with the link and the
             // post title URL-encoded.
-            Process.Start("http://www.forumsite.example/open_forum.asp?link=" + System.Web.HttpUtility.UrlEncode(arrStrRight[1]) + "&subject=" + System.Web.HttpUtility.UrlEncode(lstNews.SelectedItems[0].SubItems[0].Text));
+            try {
+              Process.Start("http://www.forumsite.example/open_forum.asp?link=" + System.Web.HttpUtility.UrlEncode(arrStrRight[1]) + "&subject=" + System.Web.HttpUtility.UrlEncode(lstNews.SelectedItems[0].SubItems[0].Text));
+            } catch (Win32Exception ex) {
+              MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
           }
         }
       }
@@ -177,7 +201,15 @@ namespace RSS_Reader
       rssReader = new XmlTextReader(url);
       rssReader.XmlResolver = null;
       rssDoc = new XmlDocument();
-      rssDoc.Load(rssReader);
+      try {
+        rssDoc.Load(rssReader);
+      } catch (Exception ex) when (ex is WebException || ex is XmlException) {
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      } finally {
+        rssReader.Close();
+      }
       for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
           nodeRss = rssDoc.ChildNodes[i];
@@ -213,7 +245,15 @@ namespace RSS_Reader
       rssReader = new XmlTextReader(url);
       rssReader.XmlResolver = null;
       rssDoc = new XmlDocument();
-      rssDoc.Load(rssReader);
+      try {
+        rssDoc.Load(rssReader);
+      } catch (Exception ex) when (ex is WebException || ex is XmlException) {
+        this.Cursor = Cursors.Default;
+        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      } finally {
+        rssReader.Close();
+      }
       for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
           nodeRss = rssDoc.ChildNodes[i];

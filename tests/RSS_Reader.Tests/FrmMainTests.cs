@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -44,15 +45,42 @@ namespace RSS_Reader.Tests
       return Find<ListView>("lstNews").Items.Cast<ListViewItem>().Select(row => row.Text).ToArray();
     }
 
-    private void Search(string words)
+    // Runs the click while a timer closes each message box it shows, and counts the boxes.
+    private int MessageBoxesShownBy(Action click)
+    {
+      int shown = 0;
+      using (var timer = new System.Windows.Forms.Timer { Interval = 100 }) {
+        timer.Tick += (sender, e) => {
+          foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open != form).ToArray()) {
+            box.Close();
+            shown++;
+          }
+        };
+        timer.Start();
+        click();
+      }
+      return shown;
+    }
+
+    private int Click(string button)
+    {
+      return MessageBoxesShownBy(Find<Button>(button).PerformClick);
+    }
+
+    private int Search(string words)
     {
       Find<TextBox>("txtUrl").Text = words;
-      Find<Button>("btnRead").PerformClick();
+      return Click("btnRead");
     }
 
     private void Select(string title)
     {
       Find<ListView>("lstNews").Items.Cast<ListViewItem>().Single(row => row.Text == title).Selected = true;
+    }
+
+    private int DoubleClick()
+    {
+      return MessageBoxesShownBy(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<ListView>("lstNews"), new object[] { EventArgs.Empty }));
     }
 
     [Fact]
@@ -81,11 +109,11 @@ namespace RSS_Reader.Tests
     public void NextAndPrevPageThroughTheResultsAndPrevStopsAtPageOne()
     {
       Search("printer driver");
-      Find<Button>("button1").PerformClick();
+      Click("button1");
       Assert.Equal(new[] { "Printer driver for a label printer", "Colour printer prints grey" }, Titles());
-      Find<Button>("button2").PerformClick();
+      Click("button2");
       Assert.Equal(PageOne, Titles());
-      Find<Button>("button2").PerformClick();
+      Click("button2");
       Assert.Equal(PageOne, Titles());
     }
 
@@ -97,9 +125,30 @@ namespace RSS_Reader.Tests
       Assert.Equal("Step by step:1. add the driver2. add the queue", Find<RichTextBox>("txtContent").Text);
     }
 
+    // With the network down, Search, Next, Prev and opening a discussion each show the failure and
+    // leave the normal cursor.
+    [Fact]
+    public void ANetworkFailureIsShownAndTheWindowStaysInUse()
+    {
+      Search("printer driver");
+      Select("Printer not found");
+      IWebProxy proxy = WebRequest.DefaultWebProxy;
+      WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+      try {
+        Assert.Equal(1, DoubleClick());
+        Assert.Equal(1, Search("printer driver"));
+        Assert.Equal(1, Click("button1"));
+        Assert.Equal(1, Click("button2"));
+      } finally {
+        WebRequest.DefaultWebProxy = proxy;
+      }
+      Assert.Equal(Cursors.Default, form.Cursor);
+      Assert.Empty(Titles());
+    }
+
     // Mono runs the URL that Process.Start is given as a program path when one is there, so a
     // stand-in browser at <working directory>/<URL> notes each launch in a file beside it. Any other
-    // URL fails to start and throws.
+    // URL fails to start, and the window shows the failure.
     private string OpenDiscussion(string title, string expectedUrl)
     {
       string browser = Path.Combine(Environment.CurrentDirectory, expectedUrl.Replace("http://", "http:/"));
@@ -110,7 +159,7 @@ namespace RSS_Reader.Tests
       Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
       Search("printer driver");
       Select(title);
-      typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<ListView>("lstNews"), new object[] { EventArgs.Empty });
+      DoubleClick();
       for (int i = 0; i < 20 && !File.Exists(log); i++)
         Thread.Sleep(100);
       return File.Exists(log) ? File.ReadAllText(log) : "";
@@ -135,6 +184,16 @@ namespace RSS_Reader.Tests
     {
       Assert.Equal("", OpenDiscussion("Printer not found",
         "http://www.forumsite.example/open_forum.asp?link=http%3a%2f%2fwww.omgili.com%2fthread%2f77&subject=Printer+not+found"));
+    }
+
+    [Fact]
+    public void DoubleClickShowsABrowserThatFailsToStart()
+    {
+      Search("printer driver");
+      Select("Network printer setup");
+      Assert.Equal(1, DoubleClick());
+      Select("Generic printer driver prints garbage");
+      Assert.Equal(1, DoubleClick());
     }
   }
 }

@@ -27,8 +27,8 @@ namespace RSS_Reader
       this.colLink = new global::System.Windows.Forms.ColumnHeader();
       this.txtContent = new global::System.Windows.Forms.RichTextBox();
       this.pnlInput = new global::System.Windows.Forms.Panel();
-      this.button2 = new global::System.Windows.Forms.Button();
-      this.button1 = new global::System.Windows.Forms.Button();
+      this.btnPrev = new global::System.Windows.Forms.Button();
+      this.btnNext = new global::System.Windows.Forms.Button();
       this.skinEngine1 = new global::Sunisoft.IrisSkin.SkinEngine(this);
       this.pnlInput.SuspendLayout();
       this.SuspendLayout();
@@ -101,8 +101,8 @@ namespace RSS_Reader
       //
       //pnlInput
       //
-      this.pnlInput.Controls.Add(this.button2);
-      this.pnlInput.Controls.Add(this.button1);
+      this.pnlInput.Controls.Add(this.btnPrev);
+      this.pnlInput.Controls.Add(this.btnNext);
       this.pnlInput.Controls.Add(this.txtUrl);
       this.pnlInput.Controls.Add(this.label1);
       this.pnlInput.Controls.Add(this.btnRead);
@@ -112,29 +112,29 @@ namespace RSS_Reader
       this.pnlInput.Size = new global::System.Drawing.Size(590, 74);
       this.pnlInput.TabIndex = 5;
       //
-      //button2
+      //btnPrev
       //
-      this.button2.Image = (global::System.Drawing.Image)resources.GetObject("button2.Image");
-      this.button2.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
-      this.button2.Location = new global::System.Drawing.Point(73, 45);
-      this.button2.Name = "button2";
-      this.button2.Size = new global::System.Drawing.Size(54, 23);
-      this.button2.TabIndex = 4;
-      this.button2.Text = "Prev";
-      this.button2.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
-      this.button2.Click += new global::System.EventHandler(this.button2_Click);
+      this.btnPrev.Image = (global::System.Drawing.Image)resources.GetObject("btnPrev.Image");
+      this.btnPrev.ImageAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+      this.btnPrev.Location = new global::System.Drawing.Point(73, 45);
+      this.btnPrev.Name = "btnPrev";
+      this.btnPrev.Size = new global::System.Drawing.Size(54, 23);
+      this.btnPrev.TabIndex = 4;
+      this.btnPrev.Text = "Prev";
+      this.btnPrev.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+      this.btnPrev.Click += new global::System.EventHandler(this.btnPrev_Click);
       //
-      //button1
+      //btnNext
       //
-      this.button1.Image = (global::System.Drawing.Image)resources.GetObject("button1.Image");
-      this.button1.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
-      this.button1.Location = new global::System.Drawing.Point(142, 45);
-      this.button1.Name = "button1";
-      this.button1.Size = new global::System.Drawing.Size(53, 23);
-      this.button1.TabIndex = 3;
-      this.button1.Text = "Next";
-      this.button1.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
-      this.button1.Click += new global::System.EventHandler(this.button1_Click);
+      this.btnNext.Image = (global::System.Drawing.Image)resources.GetObject("btnNext.Image");
+      this.btnNext.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+      this.btnNext.Location = new global::System.Drawing.Point(142, 45);
+      this.btnNext.Name = "btnNext";
+      this.btnNext.Size = new global::System.Drawing.Size(53, 23);
+      this.btnNext.TabIndex = 3;
+      this.btnNext.Text = "Next";
+      this.btnNext.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+      this.btnNext.Click += new global::System.EventHandler(this.btnNext_Click);
       //
       //skinEngine1
       //
@@ -166,8 +166,8 @@ namespace RSS_Reader
     private global::System.Windows.Forms.Panel pnlInput;
     private global::System.Windows.Forms.ColumnHeader colTitle;
     private global::System.Windows.Forms.ColumnHeader colLink;
-    private global::System.Windows.Forms.Button button2;
-    private global::System.Windows.Forms.Button button1;
+    private global::System.Windows.Forms.Button btnPrev;
+    private global::System.Windows.Forms.Button btnNext;
     private global::Sunisoft.IrisSkin.SkinEngine skinEngine1;
   }
 }

@@ -189,7 +189,7 @@ namespace RSS_Reader
       }
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void btnNext_Click(object sender, EventArgs e)
     {
       // Next places no upper limit on curPos.
       curPos = curPos + 1;
@@ -231,7 +231,7 @@ namespace RSS_Reader
       this.Cursor = Cursors.Default;
     }
 
-    private void button2_Click(object sender, EventArgs e)
+    private void btnPrev_Click(object sender, EventArgs e)
     {
       // On page 1, Prev stays on page 1 but still reloads it.
       if (curPos > 1)

@@ -91,8 +91,8 @@ namespace RSS_Reader.Tests
       Assert.Equal("Search For:", Find<Label>("label1").Text);
       Assert.True(Find<TextBox>("txtUrl").Visible);
       Assert.Equal("Search", Find<Button>("btnRead").Text);
-      Assert.Equal("Prev", Find<Button>("button2").Text);
-      Assert.Equal("Next", Find<Button>("button1").Text);
+      Assert.Equal("Prev", Find<Button>("btnPrev").Text);
+      Assert.Equal("Next", Find<Button>("btnNext").Text);
       Assert.Equal(new[] { "Title", "Link" }, Find<ListView>("lstNews").Columns.Cast<ColumnHeader>().Select(column => column.Text));
       Assert.True(Find<RichTextBox>("txtContent").Visible);
     }
@@ -109,11 +109,11 @@ namespace RSS_Reader.Tests
     public void NextAndPrevPageThroughTheResultsAndPrevStopsAtPageOne()
     {
       Search("printer driver");
-      Click("button1");
+      Click("btnNext");
       Assert.Equal(new[] { "Printer driver for a label printer", "Colour printer prints grey" }, Titles());
-      Click("button2");
+      Click("btnPrev");
       Assert.Equal(PageOne, Titles());
-      Click("button2");
+      Click("btnPrev");
       Assert.Equal(PageOne, Titles());
     }
 
@@ -137,8 +137,8 @@ namespace RSS_Reader.Tests
       try {
         Assert.Equal(1, DoubleClick());
         Assert.Equal(1, Search("printer driver"));
-        Assert.Equal(1, Click("button1"));
-        Assert.Equal(1, Click("button2"));
+        Assert.Equal(1, Click("btnNext"));
+        Assert.Equal(1, Click("btnPrev"));
       } finally {
         WebRequest.DefaultWebProxy = proxy;
       }

@@ -19,8 +19,8 @@ namespace RSS_Reader
     private void InitializeComponent()
     {
       global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(frmMain));
-      this.txtUrl = new global::System.Windows.Forms.TextBox();
-      this.label1 = new global::System.Windows.Forms.Label();
+      this.txtSearch = new global::System.Windows.Forms.TextBox();
+      this.lblSearch = new global::System.Windows.Forms.Label();
       this.btnRead = new global::System.Windows.Forms.Button();
       this.lstNews = new global::System.Windows.Forms.ListView();
       this.colTitle = new global::System.Windows.Forms.ColumnHeader();
@@ -33,21 +33,21 @@ namespace RSS_Reader
       this.pnlInput.SuspendLayout();
       this.SuspendLayout();
       //
-      //txtUrl
+      //txtSearch
       //
-      this.txtUrl.Location = new global::System.Drawing.Point(73, 12);
-      this.txtUrl.Name = "txtUrl";
-      this.txtUrl.Size = new global::System.Drawing.Size(422, 20);
-      this.txtUrl.TabIndex = 0;
+      this.txtSearch.Location = new global::System.Drawing.Point(73, 12);
+      this.txtSearch.Name = "txtSearch";
+      this.txtSearch.Size = new global::System.Drawing.Size(422, 20);
+      this.txtSearch.TabIndex = 0;
       //
-      //label1
+      //lblSearch
       //
-      this.label1.AutoSize = true;
-      this.label1.Location = new global::System.Drawing.Point(5, 14);
-      this.label1.Name = "label1";
-      this.label1.Size = new global::System.Drawing.Size(62, 13);
-      this.label1.TabIndex = 1;
-      this.label1.Text = "Search For:";
+      this.lblSearch.AutoSize = true;
+      this.lblSearch.Location = new global::System.Drawing.Point(5, 14);
+      this.lblSearch.Name = "lblSearch";
+      this.lblSearch.Size = new global::System.Drawing.Size(62, 13);
+      this.lblSearch.TabIndex = 1;
+      this.lblSearch.Text = "Search For:";
       //
       //btnRead
       //
@@ -103,8 +103,8 @@ namespace RSS_Reader
       //
       this.pnlInput.Controls.Add(this.btnPrev);
       this.pnlInput.Controls.Add(this.btnNext);
-      this.pnlInput.Controls.Add(this.txtUrl);
-      this.pnlInput.Controls.Add(this.label1);
+      this.pnlInput.Controls.Add(this.txtSearch);
+      this.pnlInput.Controls.Add(this.lblSearch);
       this.pnlInput.Controls.Add(this.btnRead);
       this.pnlInput.Dock = global::System.Windows.Forms.DockStyle.Top;
       this.pnlInput.Location = new global::System.Drawing.Point(0, 0);
@@ -158,8 +158,8 @@ namespace RSS_Reader
       this.ResumeLayout(false);
     }
     private global::System.ComponentModel.IContainer components;
-    private global::System.Windows.Forms.TextBox txtUrl;
-    private global::System.Windows.Forms.Label label1;
+    private global::System.Windows.Forms.TextBox txtSearch;
+    private global::System.Windows.Forms.Label lblSearch;
     private global::System.Windows.Forms.Button btnRead;
     private global::System.Windows.Forms.ListView lstNews;
     private global::System.Windows.Forms.RichTextBox txtContent;

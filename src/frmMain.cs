@@ -40,7 +40,7 @@ namespace RSS_Reader
 
       // The query is URL-encoded, then "+order:newer" (colon encoded as %3A) is appended. For
       // example, "a b" on page 1 gives q=a+b+order%3Anewer&p=1.
-      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtUrl.Text) + "+order%3Anewer&p=" + curPos;
+      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtSearch.Text) + "+order%3Anewer&p=" + curPos;
       rssReader = new XmlTextReader(url);
       // With no resolver, DTDs and external entities named in the feed are not fetched.
       rssReader.XmlResolver = null;
@@ -197,7 +197,7 @@ namespace RSS_Reader
 
       this.Cursor = Cursors.WaitCursor;
 
-      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtUrl.Text) + "+order%3Anewer&p=" + curPos;
+      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtSearch.Text) + "+order%3Anewer&p=" + curPos;
       rssReader = new XmlTextReader(url);
       rssReader.XmlResolver = null;
       rssDoc = new XmlDocument();
@@ -241,7 +241,7 @@ namespace RSS_Reader
 
       this.Cursor = Cursors.WaitCursor;
 
-      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtUrl.Text) + "+order%3Anewer&p=" + curPos;
+      string url = "http://www.omgili.com/rss.search?q=" + System.Web.HttpUtility.UrlEncode(txtSearch.Text) + "+order%3Anewer&p=" + curPos;
       rssReader = new XmlTextReader(url);
       rssReader.XmlResolver = null;
       rssDoc = new XmlDocument();

@@ -69,7 +69,7 @@ namespace RSS_Reader.Tests
 
     private int Search(string words)
     {
-      Find<TextBox>("txtUrl").Text = words;
+      Find<TextBox>("txtSearch").Text = words;
       return Click("btnRead");
     }
 
@@ -88,8 +88,8 @@ namespace RSS_Reader.Tests
     {
       Assert.True(form.Visible);
       Assert.Equal("Forums Watcher - Search Engine", form.Text);
-      Assert.Equal("Search For:", Find<Label>("label1").Text);
-      Assert.True(Find<TextBox>("txtUrl").Visible);
+      Assert.Equal("Search For:", Find<Label>("lblSearch").Text);
+      Assert.True(Find<TextBox>("txtSearch").Visible);
       Assert.Equal("Search", Find<Button>("btnRead").Text);
       Assert.Equal("Prev", Find<Button>("btnPrev").Text);
       Assert.Equal("Next", Find<Button>("btnNext").Text);

@@ -1,10 +1,9 @@
-using RSS_Reader.Properties;
 namespace RSS_Reader
 {
   internal static class Program
   {
     [global::System.STAThread()]
-    static private void Main()
+    private static void Main()
     {
       // Enabled before the first form is created so controls draw with themed styles.
       global::System.Windows.Forms.Application.EnableVisualStyles();

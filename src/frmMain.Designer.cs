@@ -1,4 +1,3 @@
-using RSS_Reader;
 namespace RSS_Reader
 {
   public partial class frmMain : global::System.Windows.Forms.Form

@@ -1,4 +1,3 @@
-using RSS_Reader.Properties;
 namespace RSS_Reader.Properties
 {
   internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase

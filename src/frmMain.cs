@@ -31,7 +31,7 @@ namespace RSS_Reader
       InitializeComponent();
     }
 
-    private void btnRead_Click(System.Object sender, System.EventArgs e)
+    private void btnRead_Click(object sender, EventArgs e)
     {
       curPos = 1;
       lstNews.Items.Clear();
@@ -56,17 +56,17 @@ namespace RSS_Reader
         rssReader.Close();
       }
       // If several matching elements exist, the last one found wins.
-      for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < rssDoc.ChildNodes.Count; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
           nodeRss = rssDoc.ChildNodes[i];
       }
-      for (int i = 0; i <= nodeRss.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeRss.ChildNodes.Count; i++) {
         if (nodeRss.ChildNodes[i].Name == "channel")
           nodeChannel = nodeRss.ChildNodes[i];
       }
       // Only item children become rows. The link goes in the second column, where the double-click
       // handler reads it.
-      for (int i = 0; i <= nodeChannel.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeChannel.ChildNodes.Count; i++) {
         if (nodeChannel.ChildNodes[i].Name == "item") {
           nodeItem = nodeChannel.ChildNodes[i];
           rowNews = new ListViewItem();
@@ -79,11 +79,11 @@ namespace RSS_Reader
       this.Cursor = Cursors.Default;
     }
 
-    private void lstNews_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+    private void lstNews_SelectedIndexChanged(object sender, EventArgs e)
     {
       // This also fires when the selection clears. Only a single selected row updates the summary.
       if (lstNews.SelectedItems.Count == 1) {
-        for (int i = 0; i <= nodeChannel.ChildNodes.Count - 1; i++) {
+        for (int i = 0; i < nodeChannel.ChildNodes.Count; i++) {
           if (nodeChannel.ChildNodes[i].Name == "item") {
             nodeItem = nodeChannel.ChildNodes[i];
             // Rows hold no node reference, so the item is found again by title. With duplicate
@@ -102,7 +102,7 @@ namespace RSS_Reader
       }
     }
 
-    private void lstNews_DoubleClick(System.Object sender, System.EventArgs e)
+    private void lstNews_DoubleClick(object sender, EventArgs e)
     {
       StringBuilder sb = new StringBuilder();
       byte[] buf = new byte[8192];
@@ -134,7 +134,7 @@ namespace RSS_Reader
         // make sure we read some data
         if (count != 0) {
           // translate from bytes to ASCII text
-          tempString = System.Text.Encoding.ASCII.GetString(buf, 0, count);
+          tempString = Encoding.ASCII.GetString(buf, 0, count);
 
           // continue building the string
           sb.Append(tempString);
@@ -174,7 +174,7 @@ namespace RSS_Reader
 
         if (intPos1 > 0) {
           strRight = strResult.Substring(intPos1);
-          arrStrRight = strRight.Split(Convert.ToChar("'"));
+          arrStrRight = strRight.Split('\'');
 
           if (arrStrRight.Length > 1) {
             // Opens in the default browser through the forum-viewer page, with the link and the
@@ -210,15 +210,15 @@ namespace RSS_Reader
       } finally {
         rssReader.Close();
       }
-      for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < rssDoc.ChildNodes.Count; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
           nodeRss = rssDoc.ChildNodes[i];
       }
-      for (int i = 0; i <= nodeRss.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeRss.ChildNodes.Count; i++) {
         if (nodeRss.ChildNodes[i].Name == "channel")
           nodeChannel = nodeRss.ChildNodes[i];
       }
-      for (int i = 0; i <= nodeChannel.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeChannel.ChildNodes.Count; i++) {
         if (nodeChannel.ChildNodes[i].Name == "item") {
           nodeItem = nodeChannel.ChildNodes[i];
           rowNews = new ListViewItem();
@@ -254,15 +254,15 @@ namespace RSS_Reader
       } finally {
         rssReader.Close();
       }
-      for (int i = 0; i <= rssDoc.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < rssDoc.ChildNodes.Count; i++) {
         if (rssDoc.ChildNodes[i].Name == "rss")
           nodeRss = rssDoc.ChildNodes[i];
       }
-      for (int i = 0; i <= nodeRss.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeRss.ChildNodes.Count; i++) {
         if (nodeRss.ChildNodes[i].Name == "channel")
           nodeChannel = nodeRss.ChildNodes[i];
       }
-      for (int i = 0; i <= nodeChannel.ChildNodes.Count - 1; i++) {
+      for (int i = 0; i < nodeChannel.ChildNodes.Count; i++) {
         if (nodeChannel.ChildNodes[i].Name == "item") {
           nodeItem = nodeChannel.ChildNodes[i];
           rowNews = new ListViewItem();
